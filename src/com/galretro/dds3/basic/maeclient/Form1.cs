@@ -5,7 +5,6 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using vs.com.galretro.pam.basic.upload.lib;
 using vs.com.dalbero.quabenex.telrerel.dci.post.net;
 
 namespace vs.com.galretro.dds3.basic.maeclient
