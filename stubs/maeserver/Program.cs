@@ -54,7 +54,8 @@ class Program
                                 sAnswer = string.Format("loaded {0} from {1}", sDotPath, s_modules[sDotPath]);
                                 break;
                             case "2":
-                                sAnswer = s_modules.Remove(sDotPath) ? "shut down " + sDotPath : "not loaded: " + sDotPath;
+                                s_modules.Remove(sDotPath);
+                                sAnswer = "shut down " + sDotPath;
                                 break;
                             case "5":
                                 sAnswer = "modules: [" + string.Join(" ", s_modules.Keys) + "]";
