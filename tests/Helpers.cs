@@ -43,9 +43,11 @@ class Host : IDCILog, IDisposable
         Wait.For(() => Form != null && Form.IsHandleCreated && OnUi(() => Form.Visible), "the window");
     }
 
-    public Form1 Form
+    public Form1 Form { get { return FormOf(Ep); } }
+
+    public static Form1 FormOf(EntryPoint ep)
     {
-        get { return (Form1)typeof(EntryPoint).GetField("m_frm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Ep); }
+        return (Form1)typeof(EntryPoint).GetField("m_frm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ep);
     }
 
     public void log(int iLevel, string sMessage)

@@ -42,6 +42,21 @@ public class HostTests
     }
 
     [Fact]
+    public void StopEndsTheHostBeforeTheWindowIsShownAndAfterTheUserClosedIt()
+    {
+        EntryPoint ep = new EntryPoint(null, null);
+        ep.stop();
+        Assert.True(Host.FormOf(ep).IsDisposed);
+
+        Host h = new Host();
+        Form1 frm = h.Form;
+        h.OnUi(() => { frm.Close(); return 0; });
+        Wait.For(() => frm.IsDisposed, "the window to close");
+        h.Ep.stop();
+        Assert.True(h.Thd.Join(4000));
+    }
+
+    [Fact]
     public void DoubleClickingPackageFileStagesTheChosenFile()
     {
         string sDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;

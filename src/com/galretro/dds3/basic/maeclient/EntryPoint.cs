@@ -75,9 +75,13 @@ namespace vs.com.galretro.dds3.basic.maeclient
             IsTaskDisposing = true;
             if (m_thdForm != null)
             {
-                // Close must run on the form's own thread. Join then waits for Application.Run to
-                // return, so the form's closing cleanup finishes before base.stop().
-                m_frm.Invoke((Action)(() => { m_frm.Close(); }));
+                // Close must run on the form's own thread, once it has shown the form; a form the
+                // user has closed already is left. Join then waits for Application.Run to return,
+                // so the form's closing cleanup finishes before base.stop().
+                while (m_thdForm.IsAlive && (m_frm == null || !m_frm.IsHandleCreated))
+                    Thread.Sleep(50);
+                if (m_thdForm.IsAlive)
+                    m_frm.Invoke((Action)(() => { m_frm.Close(); }));
                 m_thdForm.Join();
             }
 
