@@ -158,8 +158,8 @@ public class ConnectionTests
                 Form mb = null;
                 Wait.For(() => (mb = h.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error !"))) != null, "the message box");
                 h.OnUi(() => { mb.Close(); return 0; });
-                // Shown goes on past the message; the host stops the window only after that.
-                Wait.For(() => h.ExeEnabled, "the window to go on");
+                Thread.Sleep(500);
+                Assert.False(h.ExeEnabled);
             }
         }
         finally

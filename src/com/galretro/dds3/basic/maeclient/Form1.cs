@@ -35,11 +35,13 @@ namespace vs.com.galretro.dds3.basic.maeclient
         {
             try
             {
-                connectMAEServer();
-                Console.WriteLine("form1.m_tmr_Elapsed(): OK! connected to MAE server.");
+                if (connectMAEServer())
+                {
+                    Console.WriteLine("form1.m_tmr_Elapsed(): OK! connected to MAE server.");
 
-                // Marshalled because this may run off the UI thread.
-                m_btExe.Invoke((Action)(() => { m_btExe.Enabled = true; }));
+                    // Marshalled because this may run off the UI thread.
+                    m_btExe.Invoke((Action)(() => { m_btExe.Enabled = true; }));
+                }
 
             }
             catch (SocketException ex)
@@ -66,7 +68,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             }
         }
 
-        void connectMAEServer()
+        bool connectMAEServer()
         {
             // Each attempt builds a new stub with its own handlers.
             m_maecs = new MAEClientStub(m_SMAEAddress);
@@ -78,9 +80,12 @@ namespace vs.com.galretro.dds3.basic.maeclient
                 m_tmr_Elapsed(this, null);
             };
 
-            // A false return is reported but not thrown, so no retry is scheduled for it.
-            if (!m_maecs.start(g_sDDSAppName, "1.1.1.1", "<no-pwd>"))
+            // A false return is reported but not thrown, so no retry is scheduled for it, and
+            // Execute stays disabled.
+            bool bStarted = m_maecs.start(g_sDDSAppName, "1.1.1.1", "<no-pwd>");
+            if (!bStarted)
                 MessageBox.Show(string.Format("Form1.connectMAEServer(): failed to start: address = {0}", m_SMAEAddress), "Error !");
+            return bStarted;
         }
 
         private void tb_PkgFilename_MouseDoubleClick(object sender, MouseEventArgs e)
