@@ -48,6 +48,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             {
                 Console.WriteLine("form1.m_tmr_Elapsed(): try to connect to MAE server...");
 
+                lock (this)
                 if (m_tmr == null)
                 {
                     // AutoReset stays true, so this fires every 5 seconds until a successful
@@ -61,6 +62,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             }
 
 
+            lock (this)
             if (m_tmr != null)
             {
                 m_tmr.Stop();
@@ -115,6 +117,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             string sExePath = m_tbExePath.Text;
             string sLoaderAsmName = m_cbLoaderAsmName.Text;
             string sMoreParams = m_tbMoreParams.Text;
+            string sDownloadURL = m_tbDownloadURL.Text;
             ThreadPool.QueueUserWorkItem((object oState) =>
             {
                 switch (sSelectedCmd)
@@ -125,28 +128,28 @@ namespace vs.com.galretro.dds3.basic.maeclient
                         string sCmd = string.Format("{0} {1} {2} {3} {4}",
                                 sModDotPath, sSelectedCmd, sExePath, sLoaderAsmName, sMoreParams);
 
-                        m_maecs.command(1, sCmd, m_tbDownloadURL.Text);
-
                         this.Invoke((Action)(() =>
                         {
                             toolStripStatusLabel1.Text = string.Format("執行命令 {0}, 請等待...", sCmd);
                             m_btExe.Enabled = false;
                             Cursor.Current = Cursors.WaitCursor;
                         }));
+                        m_maecs.command(1, sCmd, sDownloadURL);
+
                         // NOTE: Waits for MAE to response with task information.
                         areCommandDone.WaitOne();
                         break;
 
                     case "shutdown":
                         string sCmd2 = string.Format("{0} {1}", sModDotPath, sSelectedCmd);
-                        m_maecs.command(2, sCmd2);
-
                         this.Invoke((Action)(() =>
                         {
                             toolStripStatusLabel1.Text = string.Format("執行命令 {0}, 請等待...", sCmd2);
                             m_btExe.Enabled = false;
                             Cursor.Current = Cursors.WaitCursor;
                         }));
+                        m_maecs.command(2, sCmd2);
+
                         // Blocks the worker until onCommand or closing the form sets the event.
                         areCommandDone.WaitOne();
                         break;
@@ -194,6 +197,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             // Releases any worker still blocked waiting for a response.
             areCommandDone.Set();
 
+            lock (this)
             if (m_tmr != null)
             {
                 m_tmr.Stop();
