@@ -67,7 +67,7 @@ public class HostTests
 
         using (Host h = new Host())
         {
-            MethodInfo mi = typeof(Form1).GetMethod("tb_PkgFilename_MouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo mi = typeof(Form1).GetMethod("m_tbPkgFilename_MouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
             h.Form.BeginInvoke((Action)(() => mi.Invoke(h.Form, new object[] { null, null })));
             Form dlg = null;
             Wait.For(() => (dlg = h.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != h.Form && f.Visible))) != null, "the open dialog");

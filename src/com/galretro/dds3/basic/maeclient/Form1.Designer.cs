@@ -69,7 +69,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             this.m_tbPkgFilename.Name = "m_tbPkgFilename";
             this.m_tbPkgFilename.Size = new System.Drawing.Size(436, 22);
             this.m_tbPkgFilename.TabIndex = 1;
-            this.m_tbPkgFilename.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.tb_PkgFilename_MouseDoubleClick);
+            this.m_tbPkgFilename.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.m_tbPkgFilename_MouseDoubleClick);
             // 
             // label2
             // 
@@ -209,7 +209,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             this.m_btExe.TabIndex = 5;
             this.m_btExe.Text = "執行";
             this.m_btExe.UseVisualStyleBackColor = true;
-            this.m_btExe.Click += new System.EventHandler(this.button1_Click);
+            this.m_btExe.Click += new System.EventHandler(this.m_btExe_Click);
             // 
             // m_cbIssued
             // 

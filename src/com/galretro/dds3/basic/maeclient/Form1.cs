@@ -90,7 +90,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             return bStarted;
         }
 
-        private void tb_PkgFilename_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void m_tbPkgFilename_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             openFileDialog1.InitialDirectory = @"C:\1.workspace\dotnet\prd\DDS_V3_2010_x64\0.DDSCore\bin\Debug\deploy";
             openFileDialog1.Filter = "package files (*.ear)|*.ear";
@@ -109,7 +109,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void m_btExe_Click(object sender, EventArgs e)
         {
             // Control values are read here on the UI thread, so the worker uses captured copies.
             string sModDotPath = m_tbModDotPath.Text;
