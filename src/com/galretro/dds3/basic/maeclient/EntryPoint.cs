@@ -5,7 +5,6 @@ using vs.com.dalbero.quabenex.telrerel.dci.ped.itf;
 
 using System.Windows.Forms;
 using System.Threading;
-using System.Windows;
 
 namespace vs.com.galretro.dds3.basic.maeclient
 {
@@ -17,7 +16,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
         public EntryPoint(IDCIConfiguration idcic, IDCILog idcil)
 			: base(idcic, idcil)
 		{
-			Spring.Context.IApplicationContext oIAC = Spring.Context.Support.ContextRegistry.GetContext();
+			Spring.Context.Support.ContextRegistry.GetContext();
             // Windows Forms needs an STA thread with its own message loop, and start() occupies
             // the calling thread with the heartbeat loop.
             m_thdForm = new Thread(() =>
@@ -27,7 +26,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
                 m_frm = new Form1();
                 Application.Run(m_frm);
             });
-            m_thdForm.ApartmentState = ApartmentState.STA;
+            m_thdForm.SetApartmentState(ApartmentState.STA);
             m_thdForm.Start();
 		}
 
@@ -43,7 +42,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
             base.start();
             Console.Out.WriteLine(System.Reflection.Assembly.GetExecutingAssembly().FullName + ": start() is called.");
 
-            Spring.Context.IApplicationContext appCtx = Spring.Context.Support.ContextRegistry.GetContext();
+            Spring.Context.Support.ContextRegistry.GetContext();
 
             // Blocks until stopped, beating every 3 seconds. A failed heartbeat is logged and the
             // loop carries on.

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net.Sockets;
@@ -44,7 +43,7 @@ namespace vs.com.galretro.dds3.basic.maeclient
                 }
 
             }
-            catch (SocketException ex)
+            catch (SocketException)
             {
                 Console.WriteLine("form1.m_tmr_Elapsed(): try to connect to MAE server...");
 
